@@ -16,10 +16,10 @@ public class ArrowController : MonoBehaviour
     {
         _instance = this;
 
-        // Checkpoints are sorted by name, so their names set the race order. Names are compared as
-        // strings, so "CP10" sorts before "CP2".
+        // Checkpoints are sorted by name, so their names set the race order. Numbers in the names
+        // count as numbers, so "CP2" sorts before "CP10".
         if (PlayerPrefs.GetString("Mode") != "FreeMode")
-            CheckPoints = GameObject.FindGameObjectsWithTag("CheckPoints").OrderBy(r => r.name).ToArray();
+            CheckPoints = GameObject.FindGameObjectsWithTag("CheckPoints").OrderBy(r => System.Text.RegularExpressions.Regex.Replace(r.name, @"\d+", m => m.Value.PadLeft(10, '0'))).ToArray();
     }
 
     // Use this for initialization
