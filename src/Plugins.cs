@@ -22,7 +22,7 @@ public class Plugins : MonoBehaviour
         if (FindObjectsOfType(typeof(Plugins)).Length > 1)
         {
             Destroy(gameObject);
-
+            return;
         }
         DontDestroyOnLoad(gameObject);
     }
