@@ -1,4 +1,3 @@
-using System;
 using Heyzap;
 using StartApp;
 using admob;
@@ -29,11 +28,11 @@ public class Plugins : MonoBehaviour
     void Start()
     {
         // Admob is initialised with both IDs before the first interstitial load on the next line.
-        Admob.Instance().initAdmob(Convert.ToString(Admob_Banner_ID), Convert.ToString(Admob_ID));
+        Admob.Instance().initAdmob(Admob_Banner_ID, Admob_ID);
         // Loaded up front so the first show call can find an interstitial ready.
         Admob.Instance().loadInterstitial();
-        Advertisement.Initialize(Convert.ToString(Unity_ID));
-        HeyzapAds.Start(Convert.ToString(Heyzap_ID), HeyzapAds.FLAG_NO_OPTIONS);
+        Advertisement.Initialize(Unity_ID);
+        HeyzapAds.Start(Heyzap_ID, HeyzapAds.FLAG_NO_OPTIONS);
         HZInterstitialAd.Fetch();
         print("Admob id" + Admob_ID);
         print("Unity id" + Unity_ID);
