@@ -36,7 +36,7 @@ public class ArrowController : MonoBehaviour
             once = true;
             foreach (GameObject go in CheckPoints)
             {
-                go.gameObject.SetActive(false);
+                go.SetActive(false);
             }
             // At least one tagged checkpoint must exist here, or this index throws.
             CheckPoints[checkPointIndex].SetActive(true);
@@ -61,9 +61,9 @@ public class ArrowController : MonoBehaviour
             {
                 foreach (GameObject go in CheckPoints)
                 {
-                    go.gameObject.SetActive(false);
+                    go.SetActive(false);
                 }
-                CheckPoints[checkPointIndex].gameObject.SetActive(true);
+                CheckPoints[checkPointIndex].SetActive(true);
             }
             catch (Exception)
             {
