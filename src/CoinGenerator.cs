@@ -40,7 +40,7 @@ public class CoinGenerator : MonoBehaviour
     {
         for (int i = 0; i < ObjSpawnPos.Length; i++)
         {
-            var item= Instantiate(ObjToSpawn, new Vector3(ObjSpawnPos[i].transform.position.x, ObjSpawnPos[i].transform.position.y, ObjSpawnPos[i].transform.position.z), ObjSpawnPos[i].transform.rotation) as GameObject;
+            var item= Instantiate(ObjToSpawn, ObjSpawnPos[i].position, ObjSpawnPos[i].rotation) as GameObject;
             // Update looks for this name, so renaming it would stop respawning.
             item.name = "CubeSpawn";
         }
